@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Sysato.AspNetCore;
+using Sysato.AspNetCore.Authorization;
+using Sysato.Module.Sys.Query;
+using Moonlit.DependencyInjection;
+
+namespace Sysato.Module.Sys
+{
+    public class SysAuthServiceImpl : IAuthorizeService
+    {
+        private SysUserAuthQuery query;
+        private ICurrentUserProvider cu;
+#nullable disable
+        public SysAuthServiceImpl(SysUserAuthQuery authQuery, ICurrentUserProvider currentUserProvider)
+        {
+            query = authQuery;
+            cu = currentUserProvider;
+        }
+
+        /// <summary>
+        /// Returns the permission codes for the caller. A missing user is treated as anonymous
+        /// rather than as an error.
+        /// </summary>
+        public async Task<IList<string>> GetCurrentUserPermissions()
+        {
+            var user = cu.GetCurrentUser();
+            if (user == null)
+            {
+                // With no signed-in user, the anonymous permission set is used, so pages open to
+                // guests still resolve.
+                var userQuery = query;
+                return await userQuery.GetPermissionsByAnonymous();
+            }
+            else
+            {
+                if (user.Role != "admin")
+                {
+                    return await GetNonAdminUserPermissions();
+                }
+                var userQuery = query;
+                return await userQuery.GetPermissionsByUserId(user.Id);
+            }
+        }
+
+        /// <summary>
+        /// Always returns a new empty list, so the caller may add to it without touching shared
+        /// state.
+        /// </summary>
+        private async Task<IList<string>> GetNonAdminUserPermissions()
+        {
+            return new List<string>();
+        }
+
+    }
+}
