@@ -7,7 +7,7 @@ using Moonlit.DependencyInjection;
 
 namespace Sysato.Module.Sys
 {
-    public class SysAuthServiceImpl : IAuthorizeService
+    public class SysAuthServiceImpl : IAuthorizeService, IScopedDependency
     {
         private SysUserAuthQuery query;
         private ICurrentUserProvider cu;

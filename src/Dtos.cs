@@ -1,0 +1,4 @@
+// Fifteen domain files import this namespace; no type of it is used yet.
+namespace Sysato.Module.Sys.Dtos
+{
+}
