@@ -48,8 +48,10 @@ try
         ["setting", var key, var defaultValue] => await Get<SysSettingQuery>().Get(key, defaultValue),
         ["currency"] => await Get<SysCurrencyQuery>().GetAll(),
         ["currency", var code] => await Get<SysCurrencyQuery>().GetByCode(code),
-        ["region", var id] => await Get<SysRegionQuery>().GetProvinceCityAreaId(long.Parse(id)) is var (province, city, area)
-            ? new { province, city, area } : null,
+        ["region", var id] => await Get<SysRegionQuery>().GetProvinceCityAreaId(long.Parse(id)) switch
+        {
+            var (province, city, area) => new { province, city, area },
+        },
         ["areas", var id] => await Get<SysRegionQuery>().GetAreasByCityId(long.Parse(id)),
         ["messages", var id] => await Get<SysUserMessageQuery>().GetSysUserNewMessage(long.Parse(id)),
         ["send-email", var title, var body, var to, var from] => await SendEmail(title, body, to, from),
