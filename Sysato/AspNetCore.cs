@@ -6,7 +6,6 @@ namespace Sysato.AspNetCore
     public class CurrentUser
     {
         public long Id { get; set; }
-        public string Role { get; set; } = "";
     }
 
     /// <summary>Handed in by the program that loads the module; null when nobody is signed in.</summary>

@@ -18,13 +18,13 @@ using Sysato.Module.Sys.Services.SendEmail;
 const string Commands = """
     commands:
       user ID | role ID|anonymous | permission-list
-      permissions USER_ID|anonymous | check-password USER_ID PASSWORD | current-permissions [USER_ID ROLE]
+      permissions USER_ID|anonymous | check-password USER_ID PASSWORD | current-permissions [USER_ID]
       dict CODE [VALUE] | setting KEY [DEFAULT] | currency [CODE] | region AREA_ID | areas CITY_ID
       messages USER_ID | send-email TITLE BODY TO[,TO...] FROM | file-picker
     """;
 
 var configuration = new ConfigurationBuilder().SetBasePath(AppContext.BaseDirectory).AddJsonFile("appsettings.json").Build();
-var signedIn = args is ["current-permissions", var userId, var role] ? new CurrentUser { Id = long.Parse(userId), Role = role } : null;
+var signedIn = args is ["current-permissions", var userId] ? new CurrentUser { Id = long.Parse(userId) } : null;
 var host = ModuleHost.Boot(configuration, [typeof(SysApplicationSetup).Assembly, typeof(SysatoDbContext).Assembly],
     services => services.AddSingleton<ICurrentUserProvider>(new ExampleCurrentUserProvider(signedIn)));
 using var scope = host.CreateScope();
@@ -41,7 +41,7 @@ try
         ["permissions", "anonymous"] => await Get<SysUserAuthQuery>().GetPermissionsByAnonymous(),
         ["permissions", var id] => await Get<SysUserAuthQuery>().GetPermissionsByUserId(long.Parse(id)),
         ["check-password", var id, var password] => await Get<SysUserAuthQuery>().ValidateCurrentPassword(long.Parse(id), password),
-        ["current-permissions"] or ["current-permissions", _, _] => await Get<IAuthorizeService>().GetCurrentUserPermissions(),
+        ["current-permissions"] or ["current-permissions", _] => await Get<IAuthorizeService>().GetCurrentUserPermissions(),
         ["dict", var code] => await Get<SysDictQuery>().GetDictItemsByDictCode(code),
         ["dict", var code, var value] => await Get<SysDictQuery>().GetDictItem(code, value),
         ["setting", var key] => await Get<SysSettingQuery>().Get(key),

@@ -34,22 +34,9 @@ namespace Sysato.Module.Sys
             }
             else
             {
-                if (user.Role != "admin")
-                {
-                    return await GetNonAdminUserPermissions();
-                }
                 var userQuery = query;
                 return await userQuery.GetPermissionsByUserId(user.Id);
             }
-        }
-
-        /// <summary>
-        /// Always returns a new empty list, so the caller may add to it without touching shared
-        /// state.
-        /// </summary>
-        private async Task<IList<string>> GetNonAdminUserPermissions()
-        {
-            return new List<string>();
         }
 
     }

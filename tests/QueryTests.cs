@@ -73,14 +73,13 @@ public class QueryTests
     }
 
     [Fact]
-    public async Task Current_user_permissions_for_nobody_a_non_admin_and_an_admin()
+    public async Task Current_user_permissions_are_the_anonymous_list_for_nobody_and_the_role_list_when_signed_in()
     {
         Db.Insert("SysRole", new { Id = 2, Code = "anonymous", Permission = "home", IsEnabled = true });
         Db.Insert("SysRole", new { Id = 3, Code = "editor", Permission = "sys.user", IsEnabled = true });
         Db.Insert("sys_user", new { id = 2, name = "editor", role_id = 3 });
         Assert.Equal(["home"], await Db.Boot().Get<IAuthorizeService>().GetCurrentUserPermissions());
-        Assert.Empty(await Db.Boot(new CurrentUser { Id = 2, Role = "editor" }).Get<IAuthorizeService>().GetCurrentUserPermissions());
-        Assert.Equal(["sys.user"], await Db.Boot(new CurrentUser { Id = 2, Role = "admin" }).Get<IAuthorizeService>().GetCurrentUserPermissions());
+        Assert.Equal(["sys.user"], await Db.Boot(new CurrentUser { Id = 2 }).Get<IAuthorizeService>().GetCurrentUserPermissions());
     }
 
     [Fact]
