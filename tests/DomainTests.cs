@@ -29,6 +29,7 @@ public class DomainTests
         user.ChangePassword("secret");
         Assert.Equal(user.Password, user.HashPassword("secret"));
         Assert.NotEqual(user.Password, user.HashPassword("Secret"));
+        Assert.NotEqual(Convert.ToBase64String(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes("secretalice" + user.PasswordSalt))), user.Password);
     }
 
     public static TheoryData<Type> DomainTypes() =>

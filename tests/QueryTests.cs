@@ -66,8 +66,10 @@ public class QueryTests
         var user = new SysUser { Name = "alice" };
         user.ChangePassword("secret");
         Db.Insert("sys_user", new { id = 2, name = user.Name, password = user.Password, password_salt = user.PasswordSalt });
+        Db.Insert("sys_user", new { id = 3, name = "alice", password = "cZdHXgXLVruaKRUTTuLI/ElJpE6fscv443Zao+Erv4w=", password_salt = "s1" });
         var auth = Db.Boot().Get<SysUserAuthQuery>();
         Assert.True(await auth.ValidateCurrentPassword(2, "secret"));
+        Assert.True(await auth.ValidateCurrentPassword(3, "secret"));
         foreach (var (userId, password, error) in new[] { (2L, "", "密码不能为空"), (99L, "secret", "无法获取当前用户信息!"), (2L, "Secret", "密码错误") })
             Assert.Equal(error, (await Assert.ThrowsAsync<MoonlitValidationException>(() => auth.ValidateCurrentPassword(userId, password))).Message);
     }

@@ -18,9 +18,16 @@ namespace Sysato.Module.Sys.Domain
 
         public static string HashPassword(string rawString, string salt)
         {
-            var data = System.Text.Encoding.UTF8.GetBytes(rawString + salt);
-            var hash = System.Security.Cryptography.SHA256.Create().ComputeHash(data);
+            var data = System.Text.Encoding.UTF8.GetBytes(salt);
+            var hash = System.Security.Cryptography.Rfc2898DeriveBytes.Pbkdf2(rawString, data, 600000, System.Security.Cryptography.HashAlgorithmName.SHA256, 32);
             return Convert.ToBase64String(hash);
+        }
+
+        ///   旧的单次 SHA-256 哈希：只用于校验改用 PBKDF2 之前保存的密码。
+        public string LegacyHashPassword(string rawString)
+        {
+            var data = System.Text.Encoding.UTF8.GetBytes(rawString + this.Name + this.PasswordSalt);
+            return Convert.ToBase64String(System.Security.Cryptography.SHA256.HashData(data));
         }
 
         public override string GetEntityTargetType() => EntityTargetType;

@@ -54,9 +54,10 @@ public class SysUserAuthQuery : IScopedDependency
             throw new MoonlitValidationException("无法获取当前用户信息!");
         }
         
-        // The supplied password is hashed by the user and compared with the stored hash; a
-        // mismatch throws rather than returning false, so this method only ever returns true.
-        if (user.HashPassword(password) != user.Password)
+        // The supplied password is hashed by the user and compared with the stored hash, or with
+        // the legacy SHA-256 hash of a password stored before PBKDF2; a mismatch throws rather
+        // than returning false, so this method only ever returns true.
+        if (user.HashPassword(password) != user.Password && user.LegacyHashPassword(password) != user.Password)
         {
             throw new MoonlitValidationException("密码错误");
         }
