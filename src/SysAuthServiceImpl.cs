@@ -10,12 +10,12 @@ namespace Sysato.Module.Sys
     public class SysAuthServiceImpl : IAuthorizeService, IScopedDependency
     {
         private SysUserAuthQuery query;
-        private ICurrentUserProvider cu;
+        private ICurrentUserProvider currentUserProvider;
 #nullable disable
         public SysAuthServiceImpl(SysUserAuthQuery authQuery, ICurrentUserProvider currentUserProvider)
         {
             query = authQuery;
-            cu = currentUserProvider;
+            this.currentUserProvider = currentUserProvider;
         }
 
         /// <summary>
@@ -24,18 +24,16 @@ namespace Sysato.Module.Sys
         /// </summary>
         public async Task<IList<string>> GetCurrentUserPermissions()
         {
-            var user = cu.GetCurrentUser();
+            var user = currentUserProvider.GetCurrentUser();
             if (user == null)
             {
                 // With no signed-in user, the anonymous permission set is used, so pages open to
                 // guests still resolve.
-                var userQuery = query;
-                return await userQuery.GetPermissionsByAnonymous();
+                return await query.GetPermissionsByAnonymous();
             }
             else
             {
-                var userQuery = query;
-                return await userQuery.GetPermissionsByUserId(user.Id);
+                return await query.GetPermissionsByUserId(user.Id);
             }
         }
 
