@@ -27,12 +27,12 @@ namespace Sysato.Module.Sys.Query
         /// can expire at different times.
         /// </summary>
         public SysRegionQuery(ISysQuery<SysProvince> sysProvinceQuery, ISysQuery<SysCity> sysCityQuery,
-            ISysQuery<SysArea> sysAreaQuery, IHybridCache _cache)
+            ISysQuery<SysArea> sysAreaQuery, IHybridCache cache)
         {
             this.sysProvinceQuery = sysProvinceQuery;
             this.sysCityQuery = sysCityQuery;
             this.sysAreaQuery = sysAreaQuery;
-            this.cache = _cache;
+            this.cache = cache;
         }
 
         const string CacheKeyProvince = "sys_province:all";
