@@ -20,7 +20,7 @@ namespace Sysato.Module.Sys.Query
             this.cache = cache;
         }
 
-        private string GetRoleCacheKey(long userId) => $"sys_role:{userId}";
+        private string GetRoleCacheKey(long roleId) => $"sys_role:{roleId}";
         private string GetAnonymousCacheKey() => $"sys_role:anonymous";
 
         /// <summary>
