@@ -99,7 +99,7 @@ public class QueryTests
         Assert.Null(await dicts.GetDictItem("sys_gender", "3"));
         Db.Insert("SysDictItem", new { DictId = 1, DictCode = "sys_gender", Value = "3", Label = "Unknown", SortIndex = 3 });
         Assert.Null(await dicts.GetDictItem("sys_gender", "3"));
-        await dicts.ClearaCache();
+        await dicts.ClearCache();
         Assert.Equal("Unknown", (await dicts.GetDictItem("sys_gender", "3"))?.Label);
     }
 

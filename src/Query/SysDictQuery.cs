@@ -29,7 +29,7 @@ namespace Sysato.Module.Sys.Query
         /// 清除缓存
         /// </summary>
         /// <returns></returns>
-        public async Task ClearaCache()
+        public async Task ClearCache()
         {
             // Both keys are dropped so that items and dictionaries are reloaded together and stay
             // consistent.
